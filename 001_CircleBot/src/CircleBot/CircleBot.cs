@@ -6,6 +6,12 @@ namespace CircleBot
 {
     public class CircleBot : BotBase
     {
+        private const int MaxSleepTime = 500;
+        private const double OffsetSpeed = 0.2;
+        private const double Radius = 5;
+        private int _currentSleepTime;
+        private double _currentOffset;
+
         public CircleBot(IBotController botController)
             : base(botController)
         {

@@ -9,6 +9,11 @@ namespace SampleRobot1
 {
     public class SampleBot1 : BotBase
     {
+        private const float ScanDistance = 50;
+        private const float FireMaxDist = 20;
+        private readonly Random _random;
+        private IScanableItem _detectedObject;
+
         public SampleBot1(IBotController controller)
             : base(controller)
         {
